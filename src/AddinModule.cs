@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 using AddinExpress.MSO;
-using AddinExpress.OL;
 
 using AddinExpress.AddIns.Common.OL;
 using AddinExpress.AddIns.OutlookAlert.Properties;
@@ -429,6 +428,27 @@ namespace AddinExpress.AddIns.OutlookAlert
                 }
             }
             return;
+        }
+
+        private void adxOutlookEvents_NewInspector(object sender, object inspector, string folderName)
+        {
+            if (AddinExpress.AddIns.OutlookAlert.OutlookUtils.AppVersion < OutlookVersion.Outlook11)
+            {
+                return;
+            }
+            if (isRunReplyEvent || isRunForwardEvent)
+            {
+                // The body of a reply or forward as it opens is the quoted original. It is kept
+                // so that ItemSend does not alarm on phrases that only the original holds.
+                Outlook.MailItem msg = ((Outlook.Inspector)inspector).CurrentItem as Outlook.MailItem;
+                if (msg != null)
+                {
+                    Outlook.UserProperty userProperty = msg.UserProperties.Add("REPLYBODY", Outlook.OlUserPropertyType.olKeywords);
+                    userProperty.Value = new string[] { msg.Body };
+                    isRunReplyEvent = false;
+                    isRunForwardEvent = false;
+                }
+            }
         }
 
         private void adxOutlookEvents_ExplorerSelectionChange(object sender, object explorer)

@@ -107,7 +107,8 @@ namespace AddinExpress.AddIns.OutlookAlert
             {
                 // Method3 runs before the COM reference is released.
                 appObject.Method3();
-                Marshal.ReleaseComObject(appObject);
+                if (Marshal.IsComObject(appObject))
+                    Marshal.ReleaseComObject(appObject);
             }
         }
 
