@@ -73,7 +73,6 @@ namespace Microsoft.Office.Interop.Outlook
         public Selection Selection { get; } = new Selection();
         public event ExplorerEvents_10_SelectionChangeEventHandler SelectionChange;
         public void AddToSelection(object item) { Selection.items.Add(item); SelectionChange?.Invoke(); }
-        public void ClearSelection() { Selection.items.Clear(); SelectionChange?.Invoke(); }
     }
 
     public class Selection
@@ -158,7 +157,6 @@ namespace Microsoft.Office.Interop.Outlook
     public class UserProperties
     {
         readonly List<UserProperty> list = new List<UserProperty>();
-        public int Count { get { return list.Count; } }
         public UserProperty this[string name]
         {
             get { return list.Find(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)); }
@@ -166,7 +164,7 @@ namespace Microsoft.Office.Interop.Outlook
         public UserProperty Add(string Name, OlUserPropertyType Type)
         {
             var p = this[Name];
-            if (p == null) list.Add(p = new UserProperty { Name = Name, Type = Type });
+            if (p == null) list.Add(p = new UserProperty { Name = Name });
             return p;
         }
     }
@@ -174,7 +172,6 @@ namespace Microsoft.Office.Interop.Outlook
     public class UserProperty
     {
         public string Name { get; internal set; }
-        public OlUserPropertyType Type { get; internal set; }
         public object Value { get; set; }
     }
 
