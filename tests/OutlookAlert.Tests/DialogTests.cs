@@ -23,7 +23,6 @@ namespace OutlookAlert.Tests
         {
             using (Host host = new Host())
             {
-                AddinSettings.Instance.Clear();
                 foreach (string text in saved)
                     AddinSettings.Instance.AddPhrase(text.TrimStart('-'), !text.StartsWith("-"));
                 AddinSettings.Instance.Data.ClientSize = new Size(360, 480);

@@ -45,7 +45,7 @@ namespace OutlookAlert.Tests
                 catch (Exception e)
                 {
                     error = error ?? e;
-                    top.DialogResult = TextOf(top) != top.Text ? DialogResult.No : DialogResult.Cancel;
+                    Dismiss(top);
                 }
             };
             timer.Start();
@@ -55,6 +55,18 @@ namespace OutlookAlert.Tests
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             Assert.Equal(steps.Length, next);
             return forms;
+        }
+
+        /// <summary>
+        /// Closes a form by its Cancel button where it has one (a question asked while a dialog
+        /// closes gets no timer ticks under Mono), else answers No or Cancel.
+        /// </summary>
+        internal static void Dismiss(Form form)
+        {
+            if (form.CancelButton != null)
+                form.CancelButton.PerformClick();
+            else
+                form.DialogResult = TextOf(form) != form.Text ? DialogResult.No : DialogResult.Cancel;
         }
 
         internal static string TextOf(Form form)
@@ -87,6 +99,7 @@ namespace OutlookAlert.Tests
         internal Host(string version = "14.0.0.0", bool firstStart = false)
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
+            AddinSettings.Instance.Initialize();
             Outlook = new Outlook.Application(version);
             Outlook.Explorers.Add();
             Addin = new AddinModule();

@@ -18,7 +18,7 @@ namespace OutlookAlert.Tests
         internal static void CloseSettings(Form form)
         {
             Assert.IsType<frmSettings>(form);
-            Dialogs.Field<DialogTemplate>(form, "ucOptionsTemplate").btnCancel.PerformClick();
+            Dialogs.Dismiss(form);
         }
 
         private static Outlook.MailItem Mail(Host host, string body)
@@ -79,7 +79,6 @@ namespace OutlookAlert.Tests
         {
             using (Host host = new Host())
             {
-                AddinSettings.Instance.Clear();
                 AddinSettings.Instance.AddPhrase("see attachment", true);
                 AddinSettings.Instance.Save();
                 host.Start();
@@ -128,7 +127,6 @@ namespace OutlookAlert.Tests
                 host.Start();
                 Outlook.MailItem original = Mail(host, "Please see attachment");
                 host.Outlook.ActiveExplorer().AddToSelection(original);
-                AddinSettings.Instance.Clear();
                 AddinSettings.Instance.AddPhrase("see attachment", true);
                 string found;
                 foreach (System.Func<Outlook.MailItem> respond in new System.Func<Outlook.MailItem>[] { original.Reply, original.Forward })
