@@ -401,17 +401,17 @@ namespace AddinExpress.AddIns.OutlookAlert
                         if (bodyText == string.Empty)
                             bodyText = AddinExpress.AddIns.Common.OL.MAPIFunctions.GetBody(msg.MAPIOBJECT);
 
-                        string hiddenText2;
+                        string hiddenText2 = string.Empty;
                         string alertMessage = string.Empty;
                         bool bSubject = false;
                         // The subject is checked only when it has text, and it is checked before
                         // the body.
                         if (!string.IsNullOrEmpty(msg.Subject))
                             bSubject = Settings.CheckExistsExpressions(msg.Subject, out hiddenText2, hiddenBody);
-                        // The body check comes first in the condition, so it always runs, and its
-                        // out value is the text shown in the alert.
-                        if (Settings.CheckExistsExpressions(bodyText, out hiddenText2, hiddenBody) ||
-                            bSubject)
+                        // The body check runs only when the subject holds no phrase, so the alert
+                        // names the subject's phrase if there is one, else the body's.
+                        if (bSubject ||
+                            Settings.CheckExistsExpressions(bodyText, out hiddenText2, hiddenBody))
                         {
                             alertMessage = "The following alarm key word has been found: " + Environment.NewLine + hiddenText2 + Environment.NewLine + "The message contains no attachment.";
                         }
