@@ -229,8 +229,8 @@ namespace AddinExpress.AddIns.OutlookAlert
                 return;
             }
             // The colour scheme is passed as an int so the form can match the Office theme.
-            frmSettings settings = new frmSettings((int)OfficeColorScheme);
-            settings.ShowDialog();
+            using (frmSettings settings = new frmSettings((int)OfficeColorScheme))
+                settings.ShowDialog();
         }
 
         private void ShowHelpAbout(BarItemVisibility Support)
@@ -313,14 +313,15 @@ namespace AddinExpress.AddIns.OutlookAlert
         private ExplorersHelper explorersManager;
         private void InitializeExplorersManager()
         {
-            explorersManager = new ExplorersHelper(OutlookApp.Explorers);
+            Outlook.Explorers explorers = OutlookApp.Explorers;
+            explorersManager = new ExplorersHelper(explorers);
             explorersManager.SelectionChange += new ExplorersHelper.SelectionChangeEventHandler(this.OnSelectionChange);
             // Outlook collections are 1-based. Explorers already open when the add-in initializes
             // are handed to the manager one by one.
-            if (OutlookApp.Explorers != null)
-                for (int i = 1; i <= OutlookApp.Explorers.Count; ++i)
+            if (explorers != null)
+                for (int i = 1; i <= explorers.Count; ++i)
                 {
-                    Outlook.Explorer explorer = OutlookApp.Explorers[i];
+                    Outlook.Explorer explorer = explorers[i];
                     explorersManager.DoNewExplorer(explorer);
                 }
         }
