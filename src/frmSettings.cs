@@ -44,6 +44,7 @@ namespace AddinExpress.AddIns.OutlookAlert
         private bool IsEditor = false;
         private bool isCancelClick;
         private bool needShowEditorAfterEndEdit = false;
+        private bool WasChanged = false;
 
         string ValueBeforeEdit = string.Empty;
 		/// <summary>
@@ -52,8 +53,8 @@ namespace AddinExpress.AddIns.OutlookAlert
 		private System.ComponentModel.IContainer components;
 
         /// <summary>
-        /// LoadSettings runs before the Cancel button is enabled and mapped to Esc. CancelAvailable
-        /// is then true from the start, whether or not anything was changed.
+        /// LoadSettings runs before the Cancel button is enabled and mapped to Esc. What loading
+        /// sets does not count as a change, so only later changes make closing ask.
         /// </summary>
         public frmSettings(int officeColorTheme)
 		{
@@ -63,6 +64,7 @@ namespace AddinExpress.AddIns.OutlookAlert
 			InitializeComponent();
             LoadSettings();
             this.CancelAvailable = true;
+            this.WasChanged = false;
             this.CancelButton = this.ucOptionsTemplate.btnCancel;
             officeTheme = officeColorTheme;
             this.DoColorThemeChanged(officeTheme);
@@ -95,6 +97,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             set
             {
                 this.ucOptionsTemplate.btnCancel.Enabled = value;
+                this.WasChanged = value;
             }
         }
 
@@ -463,9 +466,8 @@ namespace AddinExpress.AddIns.OutlookAlert
             {
                 SaveOnlySize();
 
-                // CancelAvailable is set whenever something changes, and this check uses it as the
-                // changed flag.
-                if ((this.DialogResult == DialogResult.Cancel) && this.CancelAvailable)
+                // CancelAvailable is set whenever something changes, and WasChanged records it.
+                if ((this.DialogResult == DialogResult.Cancel) && this.WasChanged)
                 {
                     DialogResult dr = DialogResult.No;
                     // Closing with the Cancel button discards changes silently. Any other
@@ -631,7 +633,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             if (trList.ActiveEditor is DevExpress.XtraEditors.TextEdit)
             {
                 DevExpress.XtraEditors.TextEdit te = (DevExpress.XtraEditors.TextEdit)trList.ActiveEditor;
-                te.Select(te.SelectionStart + te.SelectionLength, 0);
+                te.Select(te.SelectionStart, te.SelectionLength);
             }
         }
 

@@ -173,7 +173,8 @@ namespace OutlookAlert.Tests
         {
             AddinSettingsData data = Open(form =>
             {
-                Unlock(form).trList.Nodes[0].Checked = false;
+                Press(Unlock(form).trList, Keys.Space);
+                Assert.False(form.trList.Nodes[0].Checked);
                 form.Size = new Size(410, 530);
                 // Closed as Windows closes a dialog by its X: the result is Cancel when FormClosing runs.
                 typeof(Form).GetField("dialog_result", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, DialogResult.Cancel);
