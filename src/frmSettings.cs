@@ -624,7 +624,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             if (trList.ActiveEditor is DevExpress.XtraEditors.TextEdit)
             {
                 DevExpress.XtraEditors.TextEdit te = (DevExpress.XtraEditors.TextEdit)trList.ActiveEditor;
-                te.Select(te.SelectionStart, te.SelectionLength);
+                te.Select(te.SelectionStart + te.SelectionLength, 0);
             }
         }
 
@@ -633,7 +633,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             if (trList.ActiveEditor is DevExpress.XtraEditors.TextEdit)
             {
                 DevExpress.XtraEditors.TextEdit te = (DevExpress.XtraEditors.TextEdit)trList.ActiveEditor;
-                te.Select(te.SelectionStart, te.SelectionLength);
+                te.Select(te.SelectionStart + te.SelectionLength, 0);
             }
         }
 
