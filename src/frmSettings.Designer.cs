@@ -83,13 +83,13 @@ namespace AddinExpress.AddIns.OutlookAlert
             this.ucOptionsTemplate.Size = new System.Drawing.Size(354, 471);
             this.ucOptionsTemplate.TabIndex = 0;
             this.ucOptionsTemplate.TextOkButton = "OK";
-            this.ucOptionsTemplate.AdxOkClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.optionsTemplate1_AdxOkClick);
+            this.ucOptionsTemplate.AdxOkClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.ucOptionsTemplate_AdxOkClick);
             this.ucOptionsTemplate.AdxCancelClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.ucOptionsTemplate_AdxCancelClick);
             this.ucOptionsTemplate.AdxAboutClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.ucOptionsTemplate_AdxAboutClick);
             this.ucOptionsTemplate.AdxHelpClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.ucOptionsTemplate_AdxHelpClick);
             this.ucOptionsTemplate.AdxSupportClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.ucOptionsTemplate_AdxSupportClick);
             this.ucOptionsTemplate.AdxActivateClick += new AddinExpress.AddIns.Templates.DialogTemplate.ClickEventHandler(this.ucOptionsTemplate_AdxActivateClick);
-            this.ucOptionsTemplate.Load += new System.EventHandler(this.optionsTemplate1_Load);
+            this.ucOptionsTemplate.Load += new System.EventHandler(this.ucOptionsTemplate_Load);
             this.ucOptionsTemplate.SizeChanged += new System.EventHandler(this.ucOptionsTemplate_SizeChanged);
             // 
             // trList
@@ -193,7 +193,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             this.btnEdit.Size = new System.Drawing.Size(75, 23);
             this.btnEdit.TabIndex = 3;
             this.btnEdit.Text = "Edit";
-            this.btnEdit.Click += new System.EventHandler(this.simpleButton1_Click);
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
             // 
             // edEnable
             // 
@@ -282,7 +282,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             this.cbtnDisable.Glyph = global::AddinExpress.AddIns.OutlookAlert.Properties.Resources.disable;
             this.cbtnDisable.Id = 2;
             this.cbtnDisable.Name = "cbtnDisable";
-            this.cbtnDisable.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            this.cbtnDisable.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.cbtnEnableDisable_ItemClick);
             // 
             // cbtnEnable
             // 
@@ -290,7 +290,7 @@ namespace AddinExpress.AddIns.OutlookAlert
             this.cbtnEnable.Glyph = global::AddinExpress.AddIns.OutlookAlert.Properties.Resources.enable;
             this.cbtnEnable.Id = 3;
             this.cbtnEnable.Name = "cbtnEnable";
-            this.cbtnEnable.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            this.cbtnEnable.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.cbtnEnableDisable_ItemClick);
             // 
             // ppmTree
             // 

@@ -201,9 +201,9 @@ namespace AddinExpress.AddIns.OutlookAlert
 
         #region EditButton
 
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private void btnEdit_Click(object sender, EventArgs e)
         {
-            DoEdit("simpleButton1_Click");
+            DoEdit("btnEdit_Click");
         }
         #endregion
         #region DeleteButton
@@ -214,11 +214,11 @@ namespace AddinExpress.AddIns.OutlookAlert
         #endregion
 
         #region OK/CANCEL
-        private void optionsTemplate1_Load(object sender, EventArgs e)
+        private void ucOptionsTemplate_Load(object sender, EventArgs e)
         {
         }
 
-        private void optionsTemplate1_AdxOkClick(object sender, EventArgs e)
+        private void ucOptionsTemplate_AdxOkClick(object sender, EventArgs e)
         {
             SaveSettings();
         }
@@ -442,7 +442,7 @@ namespace AddinExpress.AddIns.OutlookAlert
         /// Shared by the Enable and Disable items. Either one flips the check state of the selected
         /// phrase.
         /// </summary>
-        private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void cbtnEnableDisable_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (trList.Selection.Count > 0)
             {
