@@ -395,26 +395,25 @@ namespace AddinExpress.AddIns.OutlookAlert
                         }
                         catch { hiddenBody = string.Empty; }
 
-                        string bodyText = string.Empty;
-                        bodyText = msg.Body;
+                        string bodyText = msg.Body;
                         // When the Body property comes back empty, the text is read again through
                         // MAPI.
                         if (bodyText == string.Empty)
                             bodyText = AddinExpress.AddIns.Common.OL.MAPIFunctions.GetBody(msg.MAPIOBJECT);
 
-                        string hiddenText2 = string.Empty;
+                        string foundPhrase = string.Empty;
                         string alertMessage = string.Empty;
                         bool bSubject = false;
                         // The subject is checked only when it has text, and it is checked before
                         // the body.
                         if (!string.IsNullOrEmpty(msg.Subject))
-                            bSubject = Settings.CheckExistsExpressions(msg.Subject, out hiddenText2, hiddenBody);
+                            bSubject = Settings.CheckExistsExpressions(msg.Subject, out foundPhrase, hiddenBody);
                         // The body check runs only when the subject holds no phrase, so the alert
                         // names the subject's phrase if there is one, else the body's.
                         if (bSubject ||
-                            Settings.CheckExistsExpressions(bodyText, out hiddenText2, hiddenBody))
+                            Settings.CheckExistsExpressions(bodyText, out foundPhrase, hiddenBody))
                         {
-                            alertMessage = "The following alarm key word has been found: " + Environment.NewLine + hiddenText2 + Environment.NewLine + "The message contains no attachment.";
+                            alertMessage = "The following alarm key word has been found: " + Environment.NewLine + foundPhrase + Environment.NewLine + "The message contains no attachment.";
                         }
                         if (alertMessage.Length > 0)
                         {
