@@ -525,7 +525,7 @@ namespace AddinExpress.AddIns.OutlookAlert
                 return;
             }
 
-            if (s.Trim().Length == 0)
+            if (s.Length == 0)
             {
                 MessageBox.Show("Please enter an alarm keyword or phrase.", "Attachment Alarm", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -534,7 +534,7 @@ namespace AddinExpress.AddIns.OutlookAlert
                 return;
             }
 
-            DevExpress.XtraTreeList.Nodes.TreeListNode n = ((DevExpress.XtraTreeList.TreeList)sender).FindNodeByKeyID(s.Trim());
+            DevExpress.XtraTreeList.Nodes.TreeListNode n = ((DevExpress.XtraTreeList.TreeList)sender).FindNodeByKeyID(s);
             // Comparing against the edited node lets a phrase be saved unchanged or with only
             // extra spaces, without counting as a duplicate of itself.
             if ((n != null) && (trList.Selection[0] != n))
