@@ -377,7 +377,7 @@ namespace AddinExpress.AddIns.OutlookAlert
                     // even if the user cancels the send below.
                     if (!msg.Saved)
                         msg.Save();
-                    if (!this.OutlookUtils.HasHiddenAttachFile(msg))
+                    if (!this.OutlookUtils.HasVisibleAttachment(msg))
                     {
                         string hiddenBody = "";
                         try

@@ -57,7 +57,7 @@ namespace AddinExpress.AddIns.OutlookAlert
         /// True when the message carries at least one attachment that is not hidden; an inline
         /// picture is hidden.
         /// </summary>
-        internal bool HasHiddenAttachFile(Outlook.MailItem msg)
+        internal bool HasVisibleAttachment(Outlook.MailItem msg)
         {
             for (int i = 1; i <= msg.Attachments.Count; i++)
             {

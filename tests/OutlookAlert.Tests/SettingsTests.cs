@@ -58,11 +58,11 @@ namespace OutlookAlert.Tests
         public void OnlyAnAttachmentThatIsNotHiddenCounts()
         {
             Outlook.MailItem mail = (Outlook.MailItem)new Outlook.Application("14.0.0.0").CreateItem(Outlook.OlItemType.olMailItem);
-            Assert.False(OutlookUtils.Instance.HasHiddenAttachFile(mail));
+            Assert.False(OutlookUtils.Instance.HasVisibleAttachment(mail));
             mail.Attachments.Add("logo.png").PropertyAccessor.SetProperty("http://schemas.microsoft.com/mapi/proptag/0x7FFE000B", true);
-            Assert.False(OutlookUtils.Instance.HasHiddenAttachFile(mail));
+            Assert.False(OutlookUtils.Instance.HasVisibleAttachment(mail));
             mail.Attachments.Add("report.pdf");
-            Assert.True(OutlookUtils.Instance.HasHiddenAttachFile(mail));
+            Assert.True(OutlookUtils.Instance.HasVisibleAttachment(mail));
         }
 
         [Fact]
